@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GAMEMODS : MonoBehaviour
+{
+    public float playermoney;
+    public bool adshown;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class carstatistica : MonoBehaviour
+{
+    public bool rentnow;
+}
