@@ -4,6 +4,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 /// <summary>The objects of the game's scenes, wired as in the inspector.</summary>
 public static class Scenes
@@ -15,6 +16,41 @@ public static class Scenes
         return panel;
     }
 
+    /// <summary>The garage: the player's cars and money, with the ads on the same object.</summary>
+    public static GameObject Garage()
+    {
+        var garage = new GameObject("Garage", typeof(vehicles), typeof(Adds));
+        var cars = garage.GetComponent<vehicles>();
+        cars.playermoneycount = 500;
+        cars.currentcar = 3;
+        cars.newVehicle = new GameObject("Car 3", typeof(carstatistica));
+        WireAds(garage.GetComponent<Adds>());
+        return garage;
+    }
+
+    /// <summary>A game mode, where the money lives on GAMEMODS.</summary>
+    public static GameObject GameMode()
+    {
+        var mode = new GameObject("GameMode", typeof(GAMEMODS), typeof(Adds));
+        mode.GetComponent<GAMEMODS>().playermoney = 10.5f;
+        WireAds(mode.GetComponent<Adds>());
+        return mode;
+    }
+
+    static void WireAds(Adds ads)
+    {
+        ads.gameId = "1234567";
+        ads.aeshown = Panel("money: shown");
+        ads.aenorm = Panel("money: normal");
+        ads.aempt = Panel("money: empty");
+        ads.aeshownr = Panel("rent: shown");
+        ads.aenormr = Panel("rent: normal");
+        ads.aemptr = Panel("rent: empty");
+    }
+
+    public static string Shown(Adds ads) =>
+        Shown(ads.aeshown, ads.aenorm, ads.aempt, ads.aeshownr, ads.aenormr, ads.aemptr);
+
     public static string Shown(params GameObject[] panels) =>
         string.Join(", ", panels.Where(p => p.activeSelf).Select(p => p.name));
 }
@@ -24,5 +60,42 @@ public static class Program
     public static void Main()
     {
         Console.WriteLine("MathUtil: PowNatural(3, 4) = " + MathUtil.PowNatural(3, 4) + ", MaxAbs(-5, 3) = " + MathUtil.MaxAbs(-5, 3));
+        Garage();
+        GameMode();
+    }
+
+    static void Garage()
+    {
+        Console.WriteLine("== Garage");
+        var garage = Scenes.Garage();
+        var ads = garage.GetComponent<Adds>();
+        var cars = garage.GetComponent<vehicles>();
+        ads.ShowRewardedAd();
+        Console.WriteLine("Watch for money before the ads service starts: " + Scenes.Shown(ads));
+        Engine.Run(1);
+        ads.ShowAd();
+        ads.ShowRewardedAd();
+        Engine.Run(1);
+        Console.WriteLine("Watched: money " + cars.playermoneycount + ", saved " + PlayerPrefs.GetInt("plmoney") + "; " + Scenes.Shown(ads));
+        Advertisement.viewer = ShowResult.Skipped;
+        ads.ShowRewardedAd();
+        Engine.Run(1);
+        Console.WriteLine("Skipped: money " + cars.playermoneycount + "; " + Scenes.Shown(ads));
+        Advertisement.viewer = ShowResult.Finished;
+        ads.ShowRewardedAdrent();
+        Engine.Run(1);
+        Console.WriteLine("Rent watched: car 3 rented " + cars.newVehicle.GetComponent<carstatistica>().rentnow
+            + ", saved " + PlayerPrefsX.GetBool("rentnow3") + " at " + PlayerPrefs.GetString("hhr") + "; " + Scenes.Shown(ads));
+    }
+
+    static void GameMode()
+    {
+        Console.WriteLine("== Game mode");
+        var mode = Scenes.GameMode();
+        var game = mode.GetComponent<GAMEMODS>();
+        Engine.Run(1);
+        mode.GetComponent<Adds>().ShowRewardedAd();
+        Engine.Run(1);
+        Console.WriteLine("Watched: money " + game.playermoney + ", saved " + PlayerPrefs.GetInt("plmoney") + ", adshown " + game.adshown);
     }
 }

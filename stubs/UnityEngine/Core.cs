@@ -127,8 +127,9 @@ namespace UnityEngine
 
         public static void Run(int frames)
         {
-            for (int i = 0; i < frames; i++, frame++)
+            for (int i = 0; i < frames; i++)
             {
+                frame++;
                 foreach (var b in behaviours.ToArray())
                     if (!b.started) { b.started = true; Call(b, "Start"); }
                 foreach (var b in behaviours.ToArray()) Call(b, "FixedUpdate");
