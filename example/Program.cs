@@ -16,15 +16,20 @@ public static class Scenes
         return panel;
     }
 
-    /// <summary>The garage: the player's cars and money, with the ads on the same object.</summary>
+    /// <summary>The garage: the player's cars and money, with the ads and the install reward on the same object.</summary>
     public static GameObject Garage()
     {
-        var garage = new GameObject("Garage", typeof(vehicles), typeof(Adds));
+        var garage = new GameObject("Garage", typeof(vehicles), typeof(Adds), typeof(InstallADD));
         var cars = garage.GetComponent<vehicles>();
         cars.playermoneycount = 500;
         cars.currentcar = 3;
         cars.newVehicle = new GameObject("Car 3", typeof(carstatistica));
         WireAds(garage.GetComponent<Adds>());
+        var install = garage.GetComponent<InstallADD>();
+        install.aeshown = Panel("install: shown");
+        install.aenorm = Panel("install: normal");
+        install.aempt = Panel("install: empty");
+        install.button = new GameObject("install button");
         return garage;
     }
 
@@ -50,6 +55,8 @@ public static class Scenes
 
     public static string Shown(Adds ads) =>
         Shown(ads.aeshown, ads.aenorm, ads.aempt, ads.aeshownr, ads.aenormr, ads.aemptr);
+
+    public static string Shown(InstallADD install) => Shown(install.aeshown, install.aenorm, install.aempt);
 
     public static string Shown(params GameObject[] panels) =>
         string.Join(", ", panels.Where(p => p.activeSelf).Select(p => p.name));
@@ -86,6 +93,11 @@ public static class Program
         Engine.Run(1);
         Console.WriteLine("Rent watched: car 3 rented " + cars.newVehicle.GetComponent<carstatistica>().rentnow
             + ", saved " + PlayerPrefsX.GetBool("rentnow3") + " at " + PlayerPrefs.GetString("hhr") + "; " + Scenes.Shown(ads));
+        var install = garage.GetComponent<InstallADD>();
+        Engine.Run(110);
+        Console.WriteLine("Install button shown " + install.button.activeSelf + ", internetcon " + install.internetcon);
+        install.installAPP();
+        Console.WriteLine("Install the promoted app: money " + cars.playermoneycount + "; " + Scenes.Shown(install));
     }
 
     static void GameMode()
