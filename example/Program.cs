@@ -2,9 +2,12 @@
 // no more: it makes the objects that the game's scenes hold, wires their fields as the inspector
 // would, runs frames and presses what a player's clicks reach, and prints what a player would see.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>The objects of the game's scenes, wired as in the inspector.</summary>
 public static class Scenes
@@ -56,6 +59,44 @@ public static class Scenes
     public static string Shown(Adds ads) =>
         Shown(ads.aeshown, ads.aenorm, ads.aempt, ads.aeshownr, ads.aenormr, ads.aemptr);
 
+    public static Dictionary<string, Button> buttons = new Dictionary<string, Button>();
+
+    public static void Click(string button) => buttons[button].onClick.Invoke();
+
+    static T Make<T>(string name) where T : Component => new GameObject(name, typeof(T)).GetComponent<T>();
+
+    static Button MakeButton(string name) => buttons[name] = Make<Button>(name);
+
+    /// <summary>The main menu, with the buttons that its inspector binds to the menu's methods.</summary>
+    public static mobinnputmenu Menu()
+    {
+        var menu = Make<mobinnputmenu>("Main menu");
+        menu.Garage = MakeButton("Garage");
+        menu.Startg = MakeButton("Start");
+        menu.Exit = MakeButton("Exit");
+        menu.settings = MakeButton("Settings");
+        menu.help = MakeButton("Help");
+        menu.more = MakeButton("More");
+        menu.Startg.onClick.AddListener(menu.launch);
+        MakeButton("Next").onClick.AddListener(menu.nextimg);
+        MakeButton("Previous").onClick.AddListener(menu.prewimg);
+        MakeButton("Back from help").onClick.AddListener(menu.BackHelpvoid);
+        MakeButton("Info").onClick.AddListener(menu.info);
+        MakeButton("Back from info").onClick.AddListener(menu.back);
+        menu.blackscr = Make<Image>("Overlay");
+        menu.backinf = Make<Image>("Info background");
+        menu.infotext = Make<Text>("Info text");
+        menu.ok = Make<Text>("OK");
+        menu.helpim = new GameObject("Help page", typeof(Image));
+        menu.infob = Panel("Info");
+        menu.helpob = Panel("Help");
+        menu.menu = new GameObject("Menu");
+        menu.resourceName = "scrins";
+        return menu;
+    }
+
+    public static string Page(mobinnputmenu menu) => menu.helpim.GetComponent<Image>().overrideSprite.name;
+
     public static string Shown(InstallADD install) => Shown(install.aeshown, install.aenorm, install.aempt);
 
     public static string Shown(params GameObject[] panels) =>
@@ -69,6 +110,36 @@ public static class Program
         Console.WriteLine("MathUtil: PowNatural(3, 4) = " + MathUtil.PowNatural(3, 4) + ", MaxAbs(-5, 3) = " + MathUtil.MaxAbs(-5, 3));
         Garage();
         GameMode();
+        Menu();
+    }
+
+    static void Menu()
+    {
+        Console.WriteLine("== Main menu");
+        var menu = Scenes.Menu();
+        var overlay = menu.blackscr;
+        Engine.Run(1);
+        Console.WriteLine("Opening: orientation " + Screen.orientation + ", overlay alpha " + overlay.color.a);
+        Engine.Run(100);
+        Console.WriteLine("After 2 s: overlay alpha " + overlay.color.a + ", shown " + overlay.gameObject.activeSelf);
+        Scenes.Click("Garage");
+        Scenes.Click("More");
+        foreach (var button in new[] { "Help", "Next", "Next", "Next", "Previous" })
+        {
+            Scenes.Click(button);
+            Console.WriteLine(button + ": help page " + Scenes.Page(menu));
+        }
+        Scenes.Click("Back from help");
+        Scenes.Click("Info");
+        Engine.Run(100);
+        Console.WriteLine("Info: overlay alpha " + overlay.color.a + ", info text alpha " + menu.infotext.color.a);
+        Scenes.Click("Back from info");
+        Engine.Run(100);
+        Console.WriteLine("Back: overlay alpha " + overlay.color.a + ", info text alpha " + menu.infotext.color.a + ", info shown " + menu.infob.activeSelf);
+        Scenes.Click("Start");
+        Engine.Run(101);
+        Console.WriteLine("Start: overlay alpha " + overlay.color.a + ", scene asked for " + SceneManager.requested);
+        Scenes.Click("Exit");
     }
 
     static void Garage()

@@ -139,7 +139,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Drops every object, routine, saved pref, axis and ad setting, as a new start of the game.</summary>
+        /// <summary>Drops every object, routine, saved pref, axis, ad setting and scene asked for, as a new start of the game.</summary>
         public static void Reset()
         {
             behaviours.Clear();
@@ -147,6 +147,7 @@ namespace UnityEngine
             PlayerPrefs.prefs.Clear();
             Input.axes.Clear();
             Advertisements.Advertisement.Reset();
+            SceneManagement.SceneManager.requested = -1;
         }
 
         internal static void Start(MonoBehaviour owner, IEnumerator body, bool invoke) =>
@@ -159,9 +160,8 @@ namespace UnityEngine
             routines.Remove(r);
             if (!r.body.MoveNext()) return;
             var y = r.body.Current;
-            int f = frame;
-            float at = time + ((y as WaitForSeconds)?.seconds ?? 0);
-            r.ready = () => frame > f && time >= at && (y as WWW)?.isDone != false;
+            int due = frame + Math.Max(1, (int)Math.Ceiling(((y as WaitForSeconds)?.seconds ?? 0) / Time.deltaTime - 0.001));
+            r.ready = () => frame >= due && (y as WWW)?.isDone != false;
             routines.Add(r);
         }
 
