@@ -95,6 +95,14 @@ public static class Scenes
         return menu;
     }
 
+    /// <summary>The music player, with two clips of 3 and 5 seconds.</summary>
+    public static music Music()
+    {
+        var player = new GameObject("Music").AddComponent<music>();
+        player.musicClips = new[] { AudioClip.Create("Track A", 3 * 44100, 2, 44100, false), AudioClip.Create("Track B", 5 * 44100, 2, 44100, false) };
+        return player;
+    }
+
     public static string Page(mobinnputmenu menu) => menu.helpim.GetComponent<Image>().overrideSprite.name;
 
     public static string Shown(InstallADD install) => Shown(install.aeshown, install.aenorm, install.aempt);
@@ -111,6 +119,17 @@ public static class Program
         Garage();
         GameMode();
         Menu();
+        Music();
+    }
+
+    static void Music()
+    {
+        Console.WriteLine("== Music");
+        var player = Scenes.Music();
+        Engine.Run(450);
+        player.isPlaying = false;
+        Engine.Run(300);
+        Console.WriteLine("Stopped: clip " + (player.GetComponent<AudioSource>().clip?.name ?? "none"));
     }
 
     static void Menu()
