@@ -4,33 +4,33 @@ using System.Net.Http;
 
 namespace UnityEngine
 {
-    public class WWW
-    {
-        public bool isDone;
-        public string text, error;
+	public class WWW
+	{
+		public bool isDone;
+		public string text, error;
 
-        public WWW(string url)
-        {
-            try
-            {
-                using (var http = new HttpClient())
-                {
-                    var response = http.GetAsync(url).Result;
-                    text = response.Content.ReadAsStringAsync().Result;
-                    if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
-                }
-            }
-            catch (Exception e)
-            {
-                error = e.GetBaseException().Message;
-            }
-            isDone = true;
-        }
-    }
+		public WWW(string url)
+		{
+			try
+			{
+				using (var http = new HttpClient())
+				{
+					var response = http.GetAsync(url).Result;
+					text = response.Content.ReadAsStringAsync().Result;
+					if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
+				}
+			}
+			catch (Exception e)
+			{
+				error = e.GetBaseException().Message;
+			}
+			isDone = true;
+		}
+	}
 }
 
 namespace UnityEngine.Networking
 {
-    // Unity's request class lives here; InstallADD imports the namespace but uses WWW.
-    class UnityWebRequest { }
+	// Unity's request class lives here; InstallADD imports the namespace but uses WWW.
+	class UnityWebRequest { }
 }
