@@ -103,6 +103,33 @@ public static class Scenes
 		return player;
 	}
 
+	/// <summary>A truck with its two health labels, and a vehicle under it.</summary>
+	public static monster Truck()
+	{
+		var truck = Make<monster>("Truck");
+		truck.t1 = Make<TextMesh>("Health label 1");
+		truck.t2 = Make<TextMesh>("Health label 2");
+		Vehicle(truck, 0.4567f);
+		return truck;
+	}
+
+	public static Motor Vehicle(monster truck, float health)
+	{
+		var motor = Make<Motor>("Vehicle");
+		motor.health = health;
+		motor.transform.parent = truck.transform;
+		return motor;
+	}
+
+	/// <summary>A camera turned by the mouse's axes.</summary>
+	public static GameObject Camera()
+	{
+		var camera = new GameObject("Camera", typeof(CameraControl), typeof(BasicCameraInput));
+		camera.GetComponent<BasicCameraInput>().xInputAxis = "Mouse X";
+		camera.GetComponent<BasicCameraInput>().yInputAxis = "Mouse Y";
+		return camera;
+	}
+
 	public static string Page(mobinnputmenu menu) => menu.helpim.GetComponent<Image>().overrideSprite.name;
 
 	public static string Shown(InstallADD install) => Shown(install.aeshown, install.aenorm, install.aempt);
@@ -120,6 +147,24 @@ public static class Program
 		GameMode();
 		Menu();
 		Music();
+		Truck();
+	}
+
+	static void Truck()
+	{
+		Console.WriteLine("== Truck and camera");
+		var truck = Scenes.Truck();
+		Engine.Run(1);
+		Console.WriteLine("Health: " + truck.t1.text + ", " + truck.t2.text);
+		truck.GetComponentInChildren<Motor>().transform.parent = null;
+		Scenes.Vehicle(truck, 1);
+		Engine.Run(1);
+		Console.WriteLine("A new vehicle: " + truck.t1.text + ", " + truck.t2.text);
+		var camera = Scenes.Camera();
+		Input.SetAxis("Mouse X", 2);
+		Input.SetAxis("Mouse Y", -1);
+		Engine.Run(10);
+		Console.WriteLine("Camera after 10 frames of Mouse X 2, Mouse Y -1: " + camera.transform.eulerAngles);
 	}
 
 	static void Music()

@@ -30,6 +30,7 @@ public class BasicCameraInput : MonoBehaviour
         //Make sure the camera control and input axes are both configured
         if (cam && !string.IsNullOrEmpty(xInputAxis) && !string.IsNullOrEmpty(yInputAxis))
         {
+            cam.Rotate(Input.GetAxis(xInputAxis), Input.GetAxis(yInputAxis));
         }
     }
 }
