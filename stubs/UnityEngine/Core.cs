@@ -123,7 +123,7 @@ namespace UnityEngine
 		internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static List<Routine> routines = new List<Routine>();
 		static int frame;
-		public static float time => frame * Time.deltaTime;
+		internal static float time => frame * Time.deltaTime;
 
 		public static void Run(int frames)
 		{
