@@ -32,6 +32,7 @@ public class InstallADD : MonoBehaviour
         Debug.Log("Success");
         internetcon = true;
     }
+        www.Dispose();
  }
     void Start()
     {

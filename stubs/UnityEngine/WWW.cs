@@ -4,7 +4,7 @@ using System.Net.Http;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		public bool isDone;
 		public string text, error;
@@ -26,6 +26,9 @@ namespace UnityEngine
 			}
 			isDone = true;
 		}
+
+		// The HttpClient is already released in the constructor; nothing more is held.
+		public void Dispose() { }
 	}
 }
 
