@@ -42,7 +42,7 @@ public class mobinnputmenu : MonoBehaviour {
 		Screen.autorotateToPortrait = screenRot == ScreenOrientation.Portrait || screenRot == ScreenOrientation.AutoRotation;
 		Screen.autorotateToPortraitUpsideDown = screenRot == ScreenOrientation.PortraitUpsideDown || screenRot == ScreenOrientation.AutoRotation;
 		Screen.autorotateToLandscapeRight = screenRot == ScreenOrientation.LandscapeRight || screenRot == ScreenOrientation.LandscapeLeft || screenRot == ScreenOrientation.AutoRotation;
-		Screen.autorotateToLandscapeLeft = screenRot == ScreenOrientation.LandscapeLeft || screenRot == ScreenOrientation.LandscapeLeft || screenRot == ScreenOrientation.AutoRotation;
+		Screen.autorotateToLandscapeLeft = screenRot == ScreenOrientation.LandscapeLeft || screenRot == ScreenOrientation.AutoRotation;
 		Screen.orientation = screenRot;
 
 		StartCoroutine (counter ());
