@@ -24,9 +24,9 @@ public class music : MonoBehaviour
         // length.
         GetComponent<AudioSource>().loop = false;
         DontDestroyOnLoad(this);
-        bool vootnole = PlayerPrefsX.GetBool("musschsave");
+        bool musicChoiceSaved = PlayerPrefsX.GetBool("musschsave");
         // When "musschsave" reads false, music defaults on whatever "musssave" held.
-        if (vootnole == false)
+        if (musicChoiceSaved == false)
         {
             isPlaying = true;
             Debug.Log("START isPlaying = true");
