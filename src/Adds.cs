@@ -121,13 +121,10 @@ public class Adds : MonoBehaviour
                 // The rent is set on the live car and also saved per car index, e.g. car 3 writes
                 // "rentnow3".
                 GetComponent<vehicles>().newVehicle.GetComponent<carstatistica>().rentnow = true;
-                DateTime curTime = DateTime.Now;
                 // "G" formats with the current culture, so the saved "hhr" text has to be parsed
                 // back under the same culture.
-                var str = curTime.ToString("G");
-                PlayerPrefs.SetString("hhr", str);
-                int cur = GetComponent<vehicles>().currentcar;
-                PlayerPrefsX.SetBool("rentnow"+cur, true);
+                PlayerPrefs.SetString("hhr", DateTime.Now.ToString("G"));
+                PlayerPrefsX.SetBool("rentnow"+GetComponent<vehicles>().currentcar, true);
                 break;
 
             case ShowResult.Skipped:
